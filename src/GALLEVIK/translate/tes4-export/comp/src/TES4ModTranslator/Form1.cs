@@ -412,7 +412,10 @@ namespace TES4ModTranslator
                 row = new string[] {tmpData, eId, full, userFull, gPos.ToString(), rPos.ToString() };
 
                 //Add current row            
+                //(Mono raises CellValueChanged while Rows.Add fills the row: keep the flag given above)
+                dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
                 dgv.Rows.Add(row);
+                dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
             }
         }
 
