@@ -137,6 +137,12 @@ namespace TES4ModTranslator.Tests
             Call("loadPlugin", espPath);
 
             Assert.AreEqual("TES4ModTranslator: " + espPath, form.Text);
+            string tabs = "";
+            foreach (TabPage tp in Field<TabControl>(form, "tabControl1").TabPages)
+            {
+                tabs += tp.Name + " ";
+            }
+            Assert.AreEqual("WEAP BOOK CELL ", tabs);
             Assert.AreEqual("V", Flag("WeapIronSword"));
             Assert.AreEqual("Espada de hierro", Row("WeapIronSword").Cells[3].Value);
             Assert.AreEqual("V", Flag("UserAxe"));

@@ -30,9 +30,9 @@ namespace TES4ModTranslator.Tests
             Plugin p = new Plugin(path);
 
             Assert.AreEqual(path, p.Name);
-            Assert.AreEqual(5, p.Records.Count);
+            Assert.AreEqual(6, p.Records.Count);
             Assert.AreEqual("TES4", p.Records[0].Name);
-            Assert.AreEqual("GRUP", p.Records[4].Name);
+            Assert.AreEqual("GRUP", p.Records[5].Name);
 
             List<Record> weapons = ((GroupRecord)p.Records[1]).Records;
             Assert.AreEqual(3, weapons.Count);
@@ -41,7 +41,7 @@ namespace TES4ModTranslator.Tests
             Assert.AreEqual(3, weapons[1].SubRecords.Count);
             Assert.AreEqual("Once upon a time.", TestPlugin.Text(((GroupRecord)p.Records[2]).Records[0], "DESC"));
 
-            List<Record> cells = ((GroupRecord)p.Records[4]).Records;
+            List<Record> cells = ((GroupRecord)p.Records[5]).Records;
             Assert.AreEqual(2, cells.Count);
             Assert.AreEqual("CELL", cells[0].Name);
             Assert.AreEqual("Tavern", TestPlugin.Text(cells[0], "FULL"));

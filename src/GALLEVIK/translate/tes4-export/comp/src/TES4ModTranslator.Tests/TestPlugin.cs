@@ -11,7 +11,7 @@ namespace TES4ModTranslator.Tests
     /// </summary>
     public class TestPlugin
     {
-        //A mod: a header; WEAP, BOOK and SCPT groups; a CELL group with block, sub-block and
+        //A mod: a header; WEAP, BOOK, SCPT and GMST groups; a CELL group with block, sub-block and
         //cell-children groups around an interior cell, compressed or not, and a reference
         public static byte[] Mod(string modSwordName, string bookText, bool compressCell)
         {
@@ -25,6 +25,8 @@ namespace TES4ModTranslator.Tests
                     Rec("BOOK", 0x01000004, false, Sub("EDID", "BookA"), Sub("FULL", "A Book"), Sub("DESC", bookText))),
                 Grp("SCPT", 0,
                     Rec("SCPT", 0x01000005, false, Sub("EDID", "ScriptA"), Sub("SCTX", "scn ScriptA\r\nend"))),
+                Grp("GMST", 0,
+                    Rec("GMST", 0x01000008, false, Sub("EDID", "iSetting"), Sub("DATA", new byte[4]))),
                 Grp("CELL", 0,
                     Grp(0, 2,
                         Grp(0, 3,

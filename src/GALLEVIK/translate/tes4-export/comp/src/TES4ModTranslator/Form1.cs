@@ -265,8 +265,8 @@ namespace TES4ModTranslator
                 }
             }
 
-            //Remove empty tabPages
-            foreach (TabPage tp in tabControl1.TabPages)
+            //Remove empty tabPages (from a copy: Mono's TabPages enumerator sees the removals)
+            foreach (TabPage tp in new ArrayList(tabControl1.TabPages))
             {
                 tabControl1.SelectedTab = tp;
                 int idx = tabControl1.SelectedIndex;
