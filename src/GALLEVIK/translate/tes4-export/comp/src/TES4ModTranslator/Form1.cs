@@ -265,7 +265,8 @@ namespace TES4ModTranslator
                 }
             }
 
-            //Remove empty tabPages (from a copy: Mono's TabPages enumerator sees the removals)
+            //Remove empty tabPages
+            //(from a copy: Mono's TabPages enumerator sees the removals)
             foreach (TabPage tp in new ArrayList(tabControl1.TabPages))
             {
                 tabControl1.SelectedTab = tp;
