@@ -14,6 +14,8 @@ namespace TESPluginParser
         private int groupType;
         private uint stamp;
         private List<Rec> items = new List<Rec>();
+        //Every record of the group, those of its nested groups included, in file order
+        private List<Record> records = new List<Record>();
 
         internal GroupRecord(byte[] buffer, ref int pos, int end)
         {
@@ -31,29 +33,22 @@ namespace TESPluginParser
             pos += 20;
             while (pos < groupEnd)
             {
-                items.Add(Rec.Read(buffer, ref pos, groupEnd));
+                Rec item = Rec.Read(buffer, ref pos, groupEnd);
+                items.Add(item);
+                if (item is GroupRecord)
+                {
+                    records.AddRange(((GroupRecord)item).Records);
+                }
+                else
+                {
+                    records.Add((Record)item);
+                }
             }
         }
 
-        //Every record of the group, those of its nested groups included, in file order
         public List<Record> Records
         {
-            get
-            {
-                List<Record> records = new List<Record>();
-                foreach (Rec item in items)
-                {
-                    if (item is GroupRecord)
-                    {
-                        records.AddRange(((GroupRecord)item).Records);
-                    }
-                    else
-                    {
-                        records.Add((Record)item);
-                    }
-                }
-                return records;
-            }
+            get { return records; }
         }
 
         internal override int Length
