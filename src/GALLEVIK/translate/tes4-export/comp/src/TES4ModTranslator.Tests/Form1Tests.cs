@@ -104,8 +104,8 @@ namespace TES4ModTranslator.Tests
             List("bookList")[0].State = "T";
         }
 
-        //Runs the action on the form of that type once its modal loop shows it
-        private void WhenShown(string typeName, FormAction action)
+        //Runs the action on the form of that type once its modal loop shows it; stop the timer if it may not show
+        private Timer WhenShown(string typeName, FormAction action)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -126,6 +126,7 @@ namespace TES4ModTranslator.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         [Test]
@@ -161,6 +162,30 @@ namespace TES4ModTranslator.Tests
         [Test]
         public void SaveAsWritesTheTranslatedNamesAndTheTextsTaggedT()
         {
+            //Before a plugin is opened, Save and Save as do nothing (their dialogs would be answered Yes and OK)
+            Timer yes = WhenShown("MessageBoxForm", delegate(Form box) { box.DialogResult = DialogResult.Yes; });
+            Click("saveToolStripMenuItem_Click");
+            yes.Stop();
+            Timer ok = WhenShown("DialogForm", delegate(Form dialog)
+            {
+                foreach (Control c in dialog.Controls)
+                {
+                    if (c is ComboBox && c.Text == "")
+                    {
+                        c.Text = espPath + ".saved";
+                    }
+                }
+                foreach (Control c in dialog.Controls)
+                {
+                    if (c is Button && c.Text == "Save")
+                    {
+                        ((Button)c).PerformClick();
+                    }
+                }
+            });
+            Click("saveAsToolStripMenuItem_Click");
+            ok.Stop();
+
             Call("loadPlugin", espPath);
             Translate();
 
@@ -184,6 +209,20 @@ namespace TES4ModTranslator.Tests
             Directory.CreateDirectory(Path.Combine(install, "data"));
             File.WriteAllBytes(Path.Combine(install, "data/Oblivion.esm"), TestPlugin.Mod("Espada del mod", "Erase una vez.", true));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(install, "registry"));
+
+            //No game in the registry: an error, and no database
+            Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\Bethesda Softworks\\Oblivion", false);
+            string shown = null;
+            Timer error = WhenShown("MessageBoxForm", delegate(Form box)
+            {
+                shown = box.Text;
+                box.DialogResult = DialogResult.OK;
+            });
+            Click("generateToolStripMenuItem_Click");
+            error.Stop();
+            Assert.AreEqual("ERROR", shown);
+            Assert.IsFalse(File.Exists(Path.Combine(startup, "data/WEAP.csv")));
+
             Registry.LocalMachine.CreateSubKey("SOFTWARE\\Bethesda Softworks\\Oblivion").SetValue("Installed Path", install);
 
             Click("generateToolStripMenuItem_Click");
@@ -199,6 +238,8 @@ namespace TES4ModTranslator.Tests
         public void AddToYourDBAppendsTheItemsTaggedT()
         {
             Write("extra/WEAP.csv", "UserAxe\tHacha\r");
+            Click("addCSVToYourBDToolStripMenuItem_Click");
+            Assert.IsFalse(File.Exists(Path.Combine(startup, "extra/MISC.csv")), "before a plugin is opened");
             Call("loadPlugin", espPath);
             Translate();
             Assert.AreEqual("T", Flag("ModSword"));
@@ -214,6 +255,8 @@ namespace TES4ModTranslator.Tests
         [Test]
         public void TagAllTagsEveryRowAndText()
         {
+            //Before a plugin is opened there is nothing to tag
+            Click("tagAllAsTToolStripMenuItem_Click");
             Call("loadPlugin", espPath);
             Click("tagAllAsTToolStripMenuItem_Click");
 

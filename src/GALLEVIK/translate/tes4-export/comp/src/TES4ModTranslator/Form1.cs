@@ -424,6 +424,10 @@ namespace TES4ModTranslator
         {
             RegistryKey key = Registry.LocalMachine;
             key = key.OpenSubKey("SOFTWARE\\Bethesda Softworks\\Oblivion", false);
+            if (key == null)
+            {
+                return null;
+            }
 
             string oblInstallPath = key.GetValue("Installed Path").ToString();
             return oblInstallPath;
@@ -432,7 +436,13 @@ namespace TES4ModTranslator
         private void generateDB()
         {
             logMessageToFile("DB Generation Start Time");
-            string oblivionESMFile = oblivionInstallPath() + "\\data\\Oblivion.esm";
+            string oblInstallPath = oblivionInstallPath();
+            if (oblInstallPath == null)
+            {
+                MessageBox.Show("Oblivion installation not found in the registry", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            string oblivionESMFile = oblInstallPath + "\\data\\Oblivion.esm";
             Plugin oblivion = new Plugin(oblivionESMFile);
 
             foreach (Rec group in oblivion.Records)
@@ -711,6 +721,11 @@ namespace TES4ModTranslator
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            //No plugin opened yet
+            if (p == null)
+            {
+                return;
+            }
             if (MessageBox.Show("Overwritte current ESP ?", "WARNING", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
                 updatePluginData();
@@ -926,6 +941,11 @@ namespace TES4ModTranslator
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            //No plugin opened yet
+            if (p == null)
+            {
+                return;
+            }
             saveFileDialog.Filter = "ESP files (*.esp)|*.esp";
             saveFileDialog.FilterIndex = 0;
             saveFileDialog.FileName = "";
@@ -1084,6 +1104,11 @@ namespace TES4ModTranslator
 
         private void tagAllAsTToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            //No plugin opened yet
+            if (p == null)
+            {
+                return;
+            }
             DataGridView dgv = null;
             //Tag all as translated ("T")
 
@@ -1249,6 +1274,11 @@ namespace TES4ModTranslator
 
         private void addCSVToYourBDToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            //No plugin opened yet
+            if (p == null)
+            {
+                return;
+            }
             StreamWriter sw = null;
             DataGridView dgv = null;
             foreach (TabPage tp in tabControl1.TabPages)
