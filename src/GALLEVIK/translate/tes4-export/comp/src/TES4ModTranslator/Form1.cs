@@ -1336,7 +1336,6 @@ namespace TES4ModTranslator
                 }
             }
 
-            string print = sender.ToString();
             DataGridView dgv = dgvList[dgvIdx];
             dgv.Rows[row].Cells["FLAG"].Value = "T";
         }
