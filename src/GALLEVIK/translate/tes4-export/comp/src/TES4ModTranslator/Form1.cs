@@ -156,7 +156,7 @@ namespace TES4ModTranslator
                                 String[] fileList = { originalFilePath, userFilePath };
 
                                 //Read from the most up to date version (DESC) or KeepOriginal (DESC)
-                                for (int i = 0; i < 2; ++i)
+                                for (int i = 0; i < fileList.Length; ++i)
                                 {
                                     foundFile = File.Exists(fileList[i]);
                                     if (foundFile)
@@ -234,7 +234,7 @@ namespace TES4ModTranslator
                                 String[] fileList = { originalFilePath, userFilePath };
 
                                 //Read from the most up to date version (DESC) or KeepOriginal (DESC)
-                                for (int i = 0; i < 2; ++i)
+                                for (int i = 0; i < fileList.Length; ++i)
                                 {
                                     foundFile = File.Exists(fileList[i]);
                                     if (foundFile)
