@@ -660,7 +660,7 @@ namespace TES4ModTranslator
                     if (gConfigSourceExists && espPath != dirReg)
                     {
                         //Store espPath @ config file
-                        myConfigSource.Configs["General"].Set("ESP Location", espPath.ToString());
+                        myConfigSource.Configs["General"].Set("ESP Location", espPath);
                         myConfigSource.Save();
                     }
                     loadPlugin(filename);
@@ -816,7 +816,7 @@ namespace TES4ModTranslator
 	        {
                 for (int i = 0; i < list.Count; ++i)
                 {
-                    string strc = list[i].Content.ToString();
+                    string strc = list[i].Content;
 
                     try
                     {
@@ -879,7 +879,7 @@ namespace TES4ModTranslator
             //Update Class1 data (SCPT)
             for (int i = 0; i < scptList.Count; ++i)
             {
-                string strc = scptList[i].Content.ToString();
+                string strc = scptList[i].Content;
 
                 try
                 {
